@@ -33,10 +33,10 @@ namespace sendmessage
                 // SendMessage waits until the tool's window has handled the message. Its result is
                 // ignored.
                 SendMessage(hwndCalc, WM_NOTIFY_PROGRAM_MESSAGE, yourMsg, pos);
+                backstring = "";
             }
             else
             {
-                // backstring is set only here.
                 backstring = "NO Window！";
             }
             return backstring;
