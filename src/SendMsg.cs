@@ -7,7 +7,7 @@ namespace sendmessage
         [System.Runtime.InteropServices.DllImport(
      "user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
         private static extern UInt32
-        RegisterWindowMessage(String IpProcName);
+        RegisterWindowMessage(String lpString);
 
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
         private static extern int SendMessage(IntPtr hwnd, uint wMsg, int wParam, int lParam);
