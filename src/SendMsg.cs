@@ -18,7 +18,7 @@ namespace sendmessage
         /// </summary>
         private UInt32 WM_NOTIFY_PROGRAM_MESSAGE = RegisterWindowMessage("{4695579F-999A-41d4-9FAF-EFFCE93EBF15}");
 
-        private IntPtr hwndCalc;
+        private IntPtr hwndOtaTool;
         private IntPtr hwndThree;
         [System.Runtime.InteropServices.DllImport("User32.dll", EntryPoint = "FindWindow", SetLastError = true)]
         private static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
@@ -27,12 +27,12 @@ namespace sendmessage
         public string sendstring(int yourMsg, int pos)
         {
             // Both the window class and the title must match exactly, or no window is found.
-            hwndCalc = FindWindow("Cusb_ota_toolDlg", "CD26 SE FW OTA Tool");
-            if (hwndCalc != IntPtr.Zero)
+            hwndOtaTool = FindWindow("Cusb_ota_toolDlg", "CD26 SE FW OTA Tool");
+            if (hwndOtaTool != IntPtr.Zero)
             {
                 // SendMessage waits until the tool's window has handled the message. Its result is
                 // ignored.
-                SendMessage(hwndCalc, WM_NOTIFY_PROGRAM_MESSAGE, yourMsg, pos);
+                SendMessage(hwndOtaTool, WM_NOTIFY_PROGRAM_MESSAGE, yourMsg, pos);
                 backstring = "";
             }
             else
